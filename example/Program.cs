@@ -119,13 +119,15 @@ public class Program
         if (onPlatform) {
             position.y = ground;
             rb.velocity = new Vector2(rb.velocity.x, 0);
+        }
+        player.transform.position = position;
+        groundCheck.transform.position = position;
+        if (onPlatform) {
             groundCheck.SendMessage("OnTriggerStay2D", platform.GetComponent<Collider2D>());
         }
         else if (wasOnPlatform) {
             groundCheck.SendMessage("OnTriggerExit2D", platform.GetComponent<Collider2D>());
         }
-        player.transform.position = position;
-        groundCheck.transform.position = position;
     }
 
     public string Show()
