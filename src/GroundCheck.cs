@@ -7,14 +7,18 @@ public class GroundCheck : MonoBehaviour
     void OnTriggerStay2D(Collider2D collision)
     {
         // Only touching the "Platform" layer counts as grounded; a stay with any other collider
-        // clears the flag.
-        isGrounded = collision != null && collision.gameObject.layer == LayerMask.NameToLayer("Platform");
+        // leaves the flag as it is.
+        if (collision != null && collision.gameObject.layer == LayerMask.NameToLayer("Platform")) {
+            isGrounded = true;
+        }
     }
 
     void OnTriggerExit2D(Collider2D collision)
     {
-        // Leaving any collider clears the flag, even if a platform is still touching.
-        isGrounded = false;
+        // Only leaving a platform clears the flag.
+        if (collision.gameObject.layer == LayerMask.NameToLayer("Platform")) {
+            isGrounded = false;
+        }
     }
 
 }

@@ -70,17 +70,20 @@ public class MarketTests
     }
 
     [Fact]
-    public void OtherLayersAndLeavingAnyColliderClearGrounded()
+    public void OnlyAPlatformSetsOrClearsGrounded()
     {
         Program program = Market();
         GameObject wall = new GameObject("Wall");
         wall.AddComponent(typeof(Collider2D));
         program.groundCheck.SendMessage("OnTriggerStay2D", wall.GetComponent<Collider2D>());
-        Assert.False(IsGrounded(program));
-
-        program.Frame();
         Assert.True(IsGrounded(program));
         program.groundCheck.SendMessage("OnTriggerExit2D", wall.GetComponent<Collider2D>());
+        Assert.True(IsGrounded(program));
+
+        program.Frame(KeyCode.UpArrow);
+        Assert.True(Velocity(program).y > 0);
+        Assert.False(IsGrounded(program));
+        program.groundCheck.SendMessage("OnTriggerStay2D", wall.GetComponent<Collider2D>());
         Assert.False(IsGrounded(program));
     }
 }
